@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class arrowscript : MonoBehaviour {
+	public static bool shoott,rotate;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class bowscript : MonoBehaviour {
+	public static bool down,ht;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class targ : MonoBehaviour {
+	public static bool tarcam,hitt;
+}
