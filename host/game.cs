@@ -31,7 +31,8 @@ public static class game
 	// SCRIPT HANDLER, escape, miss, out or score N.
 	public static void follow(string line)
 	{
-		var words = line.Trim().Split(' ');
+		line = line.Trim();
+		var words = line.Split(' ');
 		var arrow = Engine.objects.Find(o => o.tag == "arrow");
 		if (line == "escape")
 		{
