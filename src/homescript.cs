@@ -84,8 +84,9 @@ public class homescript : MonoBehaviour {
 				faill =true;
 				pauseb=true;
 			}
-			// This is checked every frame while the score meets the target. The unlock and the
-			// Completedscore addition therefore repeat each frame until the scene changes.
+			// This is checked every frame while the score meets the target. The unlock therefore
+			// repeats each frame until the scene changes; Completedscore grows only before the
+			// completion panel opens, once per completion.
 			if(scoringscript.score>=scoringscript.targets)
 			{
 				comp=true;
@@ -233,7 +234,10 @@ public class homescript : MonoBehaviour {
 				{
 					PlayerPrefs.SetInt("level",slevel);
 				}
-				PlayerPrefs.SetInt("Completedscore",PlayerPrefs.GetInt("Completedscore")+PlayerPrefs.GetInt("level"));
+				if(!levelcomplete.activeSelf)
+				{
+					PlayerPrefs.SetInt("Completedscore",PlayerPrefs.GetInt("Completedscore")+PlayerPrefs.GetInt("level"));
+				}
 			}
 			if(comp )
 			{

@@ -172,10 +172,8 @@ public class jobs : scene
 		level(3);
 		play("score 35", 1);
 		Assert.True(home.levelcomplete.activeSelf && homescript.pauseb);
-		Assert.Equal(3, PlayerPrefs.GetInt("level"));
-		int score = PlayerPrefs.GetInt("Completedscore");
-		Engine.Frame();
-		Assert.True(PlayerPrefs.GetInt("Completedscore") > score && score > 0);
+		Engine.Run(5);
+		Assert.Equal((3, 3), (PlayerPrefs.GetInt("level"), PlayerPrefs.GetInt("Completedscore")));
 	}
 
 	[Fact]
