@@ -42,10 +42,10 @@ public class castlescript : MonoBehaviour {
 			targ.tarcam=true;
 			// The new arrow appears 1.5 s later, after the 1 s destroy, so the old arrow is gone
 			// before the next one exists.
-			StartCoroutine(abc());
+			StartCoroutine(respawn());
 		}
 	}
-	IEnumerator abc()
+	IEnumerator respawn()
 	{
 		yield return new WaitForSeconds(1.5f);
 		Instantiate(arrow,bow.transform.position,Quaternion.identity);
