@@ -284,7 +284,7 @@ public class homescript : MonoBehaviour {
 		// adshow stays set for the life of this component, so at most one fail or complete ad is
 		// shown per scene load.
 		if(adshow==false ){
-			StartCoroutine("faileddd");
+			StartCoroutine("failad");
 			adshow=true;
 		}
 		if(isadshow==false ){
@@ -293,7 +293,7 @@ public class homescript : MonoBehaviour {
 		levelfailed.SetActive(true);
 		pauseb=true;faill=false;
 	}	
-	IEnumerator faileddd()
+	IEnumerator failad()
 	{
 		int a=0;
 		// The loop runs 16 zero-wait yields, which delays the ad a few frames so the fail panel
